@@ -1,0 +1,171 @@
+// The start of Dalravik: plays Unity's part. It loads the scene stand-in, runs frames, then reads the player's
+// input from standard input, one event a line, and after each runs frames for a second of game time.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+public class Host
+{
+    const int framesPerSecond = 30;
+
+    public static void Main()
+    {
+        Host host = new Host();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            host.Run(line);
+        }
+    }
+
+    public Host()
+    {
+        DalravikScene.Load();
+        Frames();
+    }
+
+    static void Frames()
+    {
+        for (int i = 0; i < framesPerSecond; i++)
+        {
+            PlayerLoop.RunFrame(1f / framesPerSecond);
+        }
+    }
+
+    // One event line, then a second of frames. An exception inside a handler is printed, and play goes on.
+    public void Run(string line)
+    {
+        line = line.Trim();
+        if (line.Length == 0 || line.StartsWith("#")) return;
+        Console.WriteLine("> " + line);
+        try
+        {
+            Handle(line);
+        }
+        catch (TargetInvocationException e)
+        {
+            Debug.LogException(e.InnerException);
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
+        Frames();
+    }
+
+    void Handle(string line)
+    {
+        string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+        string verb = words[0];
+        if (verb.Contains('.'))
+        {
+            Call(verb.Split('.')[0], verb.Split('.')[1], words.Length > 1 ? words[1] : null);
+            return;
+        }
+        if (verb == "key")
+        {
+            Input.keysDown.Add(Enum.Parse<KeyCode>(words[1]));
+            return;
+        }
+        if (verb == "scroll")
+        {
+            Input.axes["Mouse ScrollWheel"] = Number(words[1]);
+            return;
+        }
+        if (verb == "drag")
+        {
+            Input.rightButton = true;
+            Input.axes["Mouse X"] = Number(words[1]);
+            Input.axes["Mouse Y"] = Number(words[2]);
+            return;
+        }
+        GameObject target = Find(words[1], verb != "look");
+        if (target == null)
+        {
+            Console.WriteLine(words[1] + " is not on screen");
+            return;
+        }
+        switch (verb)
+        {
+            case "click":
+                Button button = target.GetComponent<Button>();
+                if (button.interactable) button.onClick.Invoke();
+                else Console.WriteLine(words[1] + " is not interactable");
+                break;
+            case "enter":
+                foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(new PointerEventData());
+                break;
+            case "exit":
+                foreach (IPointerExitHandler handler in target.GetComponents<IPointerExitHandler>()) handler.OnPointerExit(new PointerEventData());
+                break;
+            case "mouse":
+                Collided(target).SendMessage("OnMouseDown");
+                break;
+            case "over":
+                Collided(target).SendMessage("OnMouseOver");
+                break;
+            case "leave":
+                Collided(target).SendMessage("OnMouseExit");
+                break;
+            case "type":
+                target.GetComponent<InputField>().text = words.Length > 2 ? words[2] : "";
+                break;
+            case "look":
+                Console.WriteLine(Look(target));
+                break;
+            default:
+                Console.WriteLine("unknown event: " + line);
+                break;
+        }
+    }
+
+    static float Number(string text)
+    {
+        return float.Parse(text, CultureInfo.InvariantCulture);
+    }
+
+    // A scene control's OnClick: the public method of the live component of that type, with the int if given.
+    static void Call(string typeName, string methodName, string argument)
+    {
+        MonoBehaviour component = PlayerLoop.behaviours.First(behaviour => behaviour.GetType().Name == typeName && behaviour.gameObject.activeInHierarchy);
+        MethodInfo method = component.GetType().GetMethod(methodName);
+        object[] arguments = method.GetParameters().Select(parameter => argument != null && parameter.ParameterType == typeof(int) ? (object)int.Parse(argument) : null).ToArray();
+        method.Invoke(component, arguments);
+    }
+
+    // NAME as GameObject.Find takes it; NAME#K the K-th live object of that name. Hidden ones only to look at.
+    public static GameObject Find(string name, bool activeOnly)
+    {
+        string[] parts = name.Split('#');
+        if (parts.Length == 1 && GameObject.Find(name) != null) return GameObject.Find(name);
+        int k = parts.Length == 1 ? 0 : int.Parse(parts[1]) - 1;
+        return GameObject.all.Where(gameObject => !gameObject.destroyed && (gameObject.activeInHierarchy || !activeOnly) && gameObject.name == parts[0]).ElementAtOrDefault(k);
+    }
+
+    // The object that the mouse hits: the named one, or its child that has the collider.
+    static GameObject Collided(GameObject target)
+    {
+        return target.GetComponent<Collider>() != null ? target : target.GetComponentInChildren<Collider>().gameObject;
+    }
+
+    // What the screen shows of an object.
+    public static string Look(GameObject target)
+    {
+        string text = target.name + ": " + (target.activeInHierarchy ? "active" : "hidden") + " at " + target.transform.position;
+        Text label = target.GetComponentInChildren<Text>();
+        if (label != null) text += " text \"" + label.text.Replace("\n", "\\n") + "\" " + label.color;
+        Image image = target.GetComponent<Image>();
+        if (image != null) text += " image " + image.color + (image.sprite != null ? " " + image.sprite.name : "");
+        Selectable selectable = target.GetComponent<Selectable>();
+        if (selectable != null) text += selectable.interactable ? " interactable" : " not interactable";
+        Renderer renderer = target.GetComponentInChildren<Renderer>();
+        if (renderer != null) text += " renderer " + (renderer.enabled ? "on " : "off ") + renderer.material.color + " " + renderer.material.shader;
+        AudioSource audio = target.GetComponent<AudioSource>();
+        if (audio != null) text += audio.isPlaying ? " playing" : " silent";
+        return text;
+    }
+}

@@ -2597,25 +2597,16 @@ public class _manager : MonoBehaviour
         tilesLeft.Add(Instantiate(tile18, new Vector3(9f, 0f, 0f), Quaternion.Euler(new Vector3(0f, 0f, 180f))));
         
         int i = 0;
-        
+        GameObject first1 = tilesLeft[n1FirstPla - 1];
+        GameObject first2 = tilesLeft[n2FirstPla - 1];
+        tilesLeft.Remove(first1);
+        tilesLeft.Remove(first2);
+        tilesLeft.InsertRange(0, new List<GameObject> { first1, first2 });
         //shuffle
-        foreach (GameObject tile in tilesLeft)
+        foreach (GameObject tile in tilesLeft.ToArray())
         {
-            GameObject temp = tile;
-            if ((n1FirstPla - 1 == i)||(n2FirstPla - 1 == i))
-            {
-                if (n1FirstPla - 1 == i)
-                {
-                    tilesLeft[i] = tilesLeft[0];
-                    tilesLeft[0] = temp;
-                }
-                if (n2FirstPla - 1 == i)
-                {
-                    tilesLeft[i] = tilesLeft[1];
-                    tilesLeft[1] = temp;
-                }
-            }
-            else
+            GameObject temp = tilesLeft[i];
+            if (i >= 2)
             {
                 int random = Random.Range(i, tilesLeft.Count);
                 tilesLeft[i] = tilesLeft[random];

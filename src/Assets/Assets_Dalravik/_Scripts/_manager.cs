@@ -624,7 +624,7 @@ public class _manager : MonoBehaviour
                 }
             }
             tempCurrentCase.GetComponentInChildren<_caseEvent>().planet = currentPlanets[currentPlanets.Count - 1];
-            tempCurrentCase.GetComponentInChildren<_caseEvent>().planet.GetComponentInChildren<_planetEvent>().beConquered(currentNation, currentCase, currentCase.GetComponentInChildren<_caseEvent>().spiceProduced);
+            tempCurrentCase.GetComponentInChildren<_caseEvent>().planet.GetComponentInChildren<_planetEvent>().beConquered(currentNation, tempCurrentCase, tempCurrentCase.GetComponentInChildren<_caseEvent>().spiceProduced);
         }
         updateRessources();
         clearPossibilities();

@@ -95,6 +95,9 @@ public class CardTests
         Assert.Equal(5, game.manager.currentGalion.GetComponentInChildren<_galionEvent>().currentCompetence());
         Assert.Equal(game.Case(2, 0).transform.position.z, game.manager.currentGalion.transform.position.z, 3);
         Assert.Equal(0, game.manager.currentV);
+        game.manager.currentV = 2;
+        game.manager.checkPossibilities();
+        Assert.False(Game.Interactable("btnRebuild"));
     }
 
     [Fact]

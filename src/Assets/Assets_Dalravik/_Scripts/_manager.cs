@@ -784,6 +784,7 @@ public class _manager : MonoBehaviour
         currentArmada[0].transform.position = new Vector3(currentArmada[0].transform.localPosition.x, 0.1f, currentArmada[0].transform.localPosition.z);
         currentArmada[0].GetComponentInChildren<_galionEvent>().defineBoat(currentNation, 1, 3, 1, currentCaptOrder[3-currentCapt]);
         currentGalion = currentArmada[0];
+        currentCaptLive = currentCaptOrder[3-currentCapt];
         currentV -= 2;
         foreach(GameObject planet in n1Planets)
         {

@@ -45,14 +45,14 @@ public class TurnTests
     {
         Game game = new Game(Game.setup);
         Game.Ship("Galion(Clone)#1").defineMovement(game.Case(1, 3));
-        game.manager.currentP = 3;
-        game.manager.currentV = 5;
+        game.manager.currentP = 4;
+        game.manager.currentV = 3;
         game.manager.currentC1used = 1;
         game.Run(Game.firstTurn.Take(4).ToArray());
         Assert.Equal(5, game.manager.currentP);
-        Assert.Equal("x2", Game.Text("phase2nums1"));
+        Assert.Equal("x1", Game.Text("phase2nums1"));
         Assert.Equal(5, game.manager.currentV);
-        Assert.Equal("x0", Game.Text("phase2nums2"));
+        Assert.Equal("x2", Game.Text("phase2nums2"));
     }
 
     [Fact]

@@ -83,10 +83,11 @@ public class Host
             Input.axes["Mouse Y"] = Number(words[2]);
             return;
         }
-        GameObject target = Find(words[1], verb != "look");
+        string name = verb == "type" ? words[1] : line.Substring(verb.Length).Trim();
+        GameObject target = Find(name, verb != "look");
         if (target == null)
         {
-            Console.WriteLine(words[1] + " is not on screen");
+            Console.WriteLine(name + " is not on screen");
             return;
         }
         switch (verb)
@@ -94,7 +95,7 @@ public class Host
             case "click":
                 Button button = target.GetComponent<Button>();
                 if (button.interactable) button.onClick.Invoke();
-                else Console.WriteLine(words[1] + " is not interactable");
+                else Console.WriteLine(name + " is not interactable");
                 break;
             case "enter":
                 foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(new PointerEventData());
@@ -156,6 +157,8 @@ public class Host
     public static string Look(GameObject target)
     {
         string text = target.name + ": " + (target.activeInHierarchy ? "active" : "hidden") + " at " + target.transform.position;
+        Vector3 angles = target.transform.eulerAngles;
+        if (angles.magnitude > 0.5f) text += " turned " + angles;
         Text label = target.GetComponentInChildren<Text>();
         if (label != null) text += " text \"" + label.text.Replace("\n", "\\n") + "\" " + label.color;
         Image image = target.GetComponent<Image>();
@@ -164,6 +167,10 @@ public class Host
         if (selectable != null) text += selectable.interactable ? " interactable" : " not interactable";
         Renderer renderer = target.GetComponentInChildren<Renderer>();
         if (renderer != null) text += " renderer " + (renderer.enabled ? "on " : "off ") + renderer.material.color + " " + renderer.material.shader;
+        string shown = string.Join(" ", target.transform.Cast<Transform>()
+            .Where(child => child.GetComponent<Renderer>() != null && child.GetComponent<Renderer>().enabled && child.GetComponent<Renderer>().material.color.a > 0)
+            .GroupBy(child => child.name).Select(group => group.Count() == 1 ? group.Key : group.Key + " x" + group.Count()));
+        if (shown.Length > 0) text += " shows " + shown;
         AudioSource audio = target.GetComponent<AudioSource>();
         if (audio != null) text += audio.isPlaying ? " playing" : " silent";
         return text;

@@ -164,20 +164,12 @@ public static class DalravikScene
         return card;
     }
 
-    static GameObject Texts(GameObject parent, params string[] names)
+    // Children of parent, one for each name, each with a T.
+    static GameObject Children<T>(GameObject parent, params string[] names) where T : Component, new()
     {
         foreach (string name in names)
         {
-            Child(name, parent).AddComponent<Text>();
-        }
-        return parent;
-    }
-
-    static GameObject Images(GameObject parent, params string[] names)
-    {
-        foreach (string name in names)
-        {
-            Child(name, parent).AddComponent<Image>();
+            Child(name, parent).AddComponent<T>();
         }
         return parent;
     }
@@ -212,8 +204,8 @@ public static class DalravikScene
         GameObject names = Child("uiNames", canvas);
         Child("inputPlayer1", names).AddComponent<InputField>();
         Child("inputPlayer2", names).AddComponent<InputField>();
-        Texts(Child("uiPlayer", canvas), "choosenPlayer");
-        GameObject nation = Buttons(Texts(Child("uiNation", canvas), "nationTitle1"), "btnNationNext");
+        Children<Text>(Child("uiPlayer", canvas), "choosenPlayer");
+        GameObject nation = Buttons(Children<Text>(Child("uiNation", canvas), "nationTitle1"), "btnNationNext");
         foreach (string toggle in new[] { "nationBtnFR", "nationBtnENG", "nationBtnSPA" })
         {
             Child(toggle, nation).AddComponent<Toggle>();
@@ -221,36 +213,36 @@ public static class DalravikScene
         }
         foreach (string country in new[] { "FR", "ENG", "SPA" })
         {
-            GameObject captains = Texts(Child("ui" + country + "Captain", canvas), "captain" + country + "Title1", "captain" + country + "Desc1", "captain" + country + "Desc2");
-            Texts(captains, Numbered("captain" + country + "num", 3));
+            GameObject captains = Children<Text>(Child("ui" + country + "Captain", canvas), "captain" + country + "Title1", "captain" + country + "Desc1", "captain" + country + "Desc2");
+            Children<Text>(captains, Numbered("captain" + country + "num", 3));
             Buttons(captains, Numbered("btn" + country + "Captain", 3));
             Buttons(captains, "btn" + country + "CaptainNext");
         }
-        GameObject crews = Texts(Child("uiChooseCrews", canvas), "crewTitle1", "crewTitle2", "crewDesc1", "crewDesc2");
-        Texts(crews, Numbered("crewNum", 6));
+        GameObject crews = Children<Text>(Child("uiChooseCrews", canvas), "crewTitle1", "crewTitle2", "crewDesc1", "crewDesc2");
+        Children<Text>(crews, Numbered("crewNum", 6));
         Buttons(crews, Numbered("btnChooseCrew", 6));
         Buttons(crews, "btnChooseCrewsNext");
-        GameObject planet = Images(Texts(Child("uiPlanet", canvas), "planetTitle1", "planetDesc1", "planetDesc2"), "planetVisuel");
+        GameObject planet = Children<Image>(Children<Text>(Child("uiPlanet", canvas), "planetTitle1", "planetDesc1", "planetDesc2"), "planetVisuel");
         Buttons(planet, Numbered("btnPlanet", 8));
         Buttons(planet, "btnPlanetNext");
-        Buttons(Texts(Child("uiTiles", canvas), "tilesTitle", "tilesSubTitle"), "btnRotate", "btnNext");
+        Buttons(Children<Text>(Child("uiTiles", canvas), "tilesTitle", "tilesSubTitle"), "btnRotate", "btnNext");
         Child("uiEndsetupPopup", canvas);
-        Images(Child("uiBonusCargoPopup", canvas), "bonusCargoPepper", "bonusCargoVanilla");
+        Children<Image>(Child("uiBonusCargoPopup", canvas), "bonusCargoPepper", "bonusCargoVanilla");
         Child("uiPhase1Popup", canvas);
-        Texts(Child("uiPhase2Popup", canvas), "phase2nums1", "phase2nums2", "phase2numb1", "phase2numb2", "phase2numb3");
+        Children<Text>(Child("uiPhase2Popup", canvas), "phase2nums1", "phase2nums2", "phase2numb1", "phase2numb2", "phase2numb3");
         Child("uiPhase3Popup", canvas);
-        Texts(Child("uiCaptainPopup", canvas), "captainpopupTitle", "captainpopupSubTitle");
-        Texts(Child("uiCrewPopup", canvas), "crewpopupTitle", "crewpopupSubTitle");
-        Texts(Child("uiBonusPopup", canvas), "bonuspopupTitle", "bonuspopupSubTitle");
-        Texts(Child("uiHelpPopup", canvas), "helppopupTitle", "helppopupSubTitle");
-        Buttons(Texts(Child("uiNewCrewPopup", canvas), "newcrewDesc1", "newcrewDesc2"), Numbered("btnNewCrew", 6));
+        Children<Text>(Child("uiCaptainPopup", canvas), "captainpopupTitle", "captainpopupSubTitle");
+        Children<Text>(Child("uiCrewPopup", canvas), "crewpopupTitle", "crewpopupSubTitle");
+        Children<Text>(Child("uiBonusPopup", canvas), "bonuspopupTitle", "bonuspopupSubTitle");
+        Children<Text>(Child("uiHelpPopup", canvas), "helppopupTitle", "helppopupSubTitle");
+        Buttons(Children<Text>(Child("uiNewCrewPopup", canvas), "newcrewDesc1", "newcrewDesc2"), Numbered("btnNewCrew", 6));
         Child("uiHelpScreen", canvas);
         Child("uiVictory", canvas);
-        GameObject hud = Texts(Child("uiGameHud", canvas), "nPepper", "nVanilla", "uiPlayerName", "uiCaptainName");
-        Images(hud, "uiCurrentCaptain", "uiActiveFrigateOn1", "uiActiveFrigateOn2", "uiActiveFortressOn1", "uiActiveFortressOn2");
-        Images(hud, Numbered("uiActiveCrewOn", 3));
-        Images(hud, Numbered("uiActivePlanetOn", 5));
-        Images(hud, Numbered("uiActiveCaptainOn", 3));
+        GameObject hud = Children<Text>(Child("uiGameHud", canvas), "nPepper", "nVanilla", "uiPlayerName", "uiCaptainName");
+        Children<Image>(hud, "uiCurrentCaptain", "uiActiveFrigateOn1", "uiActiveFrigateOn2", "uiActiveFortressOn1", "uiActiveFortressOn2");
+        Children<Image>(hud, Numbered("uiActiveCrewOn", 3));
+        Children<Image>(hud, Numbered("uiActivePlanetOn", 5));
+        Children<Image>(hud, Numbered("uiActiveCaptainOn", 3));
         GameObject crewCards = Child("uiCrewBackground", Child("uiGameCrew", canvas));
         for (int k = 1; k <= 8; k++)
         {

@@ -12,6 +12,9 @@ public class Host
 {
     const int framesPerSecond = 30;
 
+    // The UI object that the pointer is on, as Unity's event system keeps it.
+    GameObject pointer;
+
     public static void Main()
     {
         Host host = new Host();
@@ -93,15 +96,20 @@ public class Host
         switch (verb)
         {
             case "click":
+                if (pointer != target)
+                {
+                    if (pointer != null) Exit(pointer);
+                    Enter(target);
+                }
                 Button button = target.GetComponent<Button>();
                 if (button.interactable) button.onClick.Invoke();
                 else Console.WriteLine(name + " is not interactable");
                 break;
             case "enter":
-                foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(new PointerEventData());
+                Enter(target);
                 break;
             case "exit":
-                foreach (IPointerExitHandler handler in target.GetComponents<IPointerExitHandler>()) handler.OnPointerExit(new PointerEventData());
+                Exit(target);
                 break;
             case "mouse":
                 Collided(target).SendMessage("OnMouseDown");
@@ -122,6 +130,18 @@ public class Host
                 Console.WriteLine("unknown event: " + line);
                 break;
         }
+    }
+
+    void Enter(GameObject target)
+    {
+        foreach (IPointerEnterHandler handler in target.GetComponents<IPointerEnterHandler>()) handler.OnPointerEnter(new PointerEventData());
+        pointer = target;
+    }
+
+    void Exit(GameObject target)
+    {
+        foreach (IPointerExitHandler handler in target.GetComponents<IPointerExitHandler>()) handler.OnPointerExit(new PointerEventData());
+        pointer = null;
     }
 
     static float Number(string text)

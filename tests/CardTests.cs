@@ -30,7 +30,7 @@ public class CardTests
         game.Run("enter btnCrew1(Clone)");
         Assert.True(Game.Active("uiCrewPopup"));
         Assert.Equal("Louise van der Mark", Game.Text("crewpopupTitle"));
-        game.Run("click btnCrew1(Clone)", "enter btnCrew2(Clone)", "click btnCrew2(Clone)", "enter btnCrew5(Clone)", "click btnCrew5(Clone)");
+        game.Run("click btnCrew2(Clone)", "click btnCrew1(Clone)", "click btnCrew5(Clone)");
         Assert.Equal(1, game.manager.currentC1used);
         Assert.Equal(1, Game.Ship("Galion(Clone)#1").currentMoreBonus());
         Assert.Equal(new[] { "btnCrew3(Clone)", "btnCrew6(Clone)" }, game.manager.currentCrews.Select(crew => crew.name));
@@ -44,7 +44,7 @@ public class CardTests
         Game game = new Game(Game.setup);
         game.Run(Game.firstTurn);
         game.NextTurn();
-        game.Run("enter btnCrew5(Clone)", "click btnCrew5(Clone)", "mouse Galion(Clone)#2");
+        game.Run("click btnCrew5(Clone)", "mouse Galion(Clone)#2");
         Assert.Equal(0, Game.Ship("Galion(Clone)#2").currentDeplacement());
         Assert.Equal(2, game.manager.currentBoatRange);
     }
@@ -55,7 +55,7 @@ public class CardTests
         Game game = new Game(Game.setup);
         game.Run(Game.firstTurn);
         game.NextTurn();
-        string log = game.Log("enter btnCrew4(Clone)", "click btnCrew4(Clone)");
+        string log = game.Log("click btnCrew4(Clone)");
         Assert.Contains("NullReferenceException", log);
         game.Run("_UImanager.chooseNext 9");
         Assert.Equal(1, game.manager.currentNation);
@@ -66,7 +66,7 @@ public class CardTests
     {
         game.Run("mouse Galion(Clone)#1", "mouse tuileApollas(Clone)/case3");
         Game.Ship("Galion(Clone)#2").defineMovement(game.Case(1, 0));
-        game.Run("enter btnCrew6(Clone)", "click btnCrew6(Clone)");
+        game.Run("click btnCrew6(Clone)");
     }
 
     [Fact]
@@ -106,14 +106,14 @@ public class CardTests
         Game game = new Game(Game.setup);
         game.Run(Game.firstTurn);
         game.NextTurn();
-        game.Run("enter btnCrew3(Clone)", "click btnCrew3(Clone)");
+        game.Run("click btnCrew3(Clone)");
         game.NextTurn();
         game.manager.currentP = 2;
         game.Run("_manager.buyCrew", "_manager.constructCrew 6");
         Gunner(game);
         game.Run("mouse Galion(Clone)#2");
         Assert.False(Game.Ship("Galion(Clone)#2") == null);
-        game.Run("enter btnCrew6(Clone)", "click btnCrew6(Clone)", "mouse Galion(Clone)#2");
+        game.Run("click btnCrew6(Clone)", "mouse Galion(Clone)#2");
         Assert.True(Game.Ship("Galion(Clone)#2") == null);
     }
 
@@ -125,9 +125,8 @@ public class CardTests
         Game.NextDraw(k);
         game.Run(Game.firstTurn);
         Assert.Equal("x1", Game.Text("phase2numb" + k));
-        game.Run("enter btnBonus" + k + "(Clone)");
-        Assert.True(Game.Active("uiBonusPopup"));
         game.Run("click btnBonus" + k + "(Clone)");
+        Assert.Equal(new[] { "Stellar Winds", "Warning Shot", "New Cargo" }[k - 1], Game.Text("bonuspopupTitle"));
         return game;
     }
 

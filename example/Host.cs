@@ -164,7 +164,7 @@ public class Host
         string[] parts = name.Split('#');
         if (parts.Length == 1 && GameObject.Find(name) != null) return GameObject.Find(name);
         int k = parts.Length == 1 ? 0 : int.Parse(parts[1]) - 1;
-        return GameObject.all.Where(gameObject => !gameObject.destroyed && (gameObject.activeInHierarchy || !activeOnly) && gameObject.name == parts[0]).ElementAtOrDefault(k);
+        return GameObject.all.Where(gameObject => (gameObject.activeInHierarchy || !activeOnly) && gameObject.name == parts[0]).ElementAtOrDefault(k);
     }
 
     // The object that the mouse hits: the named one, or its child that has the collider.

@@ -68,7 +68,7 @@ public class Game
 
     public static string Text(string name) => Get<UnityEngine.UI.Text>(name).text;
 
-    public static int Count(string name) => GameObject.all.Count(gameObject => gameObject.name == name && !gameObject.destroyed);
+    public static int Count(string name) => GameObject.all.Count(gameObject => gameObject.name == name);
 
     public static bool Active(string name) => Find(name).activeInHierarchy;
 

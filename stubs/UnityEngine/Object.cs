@@ -56,9 +56,6 @@ namespace UnityEngine
             foreach (Component component in sources)
             {
                 CopyFields(component, (Component)map[component], map);
-            }
-            foreach (Component component in sources)
-            {
                 if (map[component] is MonoBehaviour behaviour)
                 {
                     PlayerLoop.behaviours.Add(behaviour);
@@ -207,7 +204,7 @@ namespace UnityEngine
             string[] path = name.Split('/');
             foreach (GameObject candidate in all)
             {
-                if (candidate.destroyed || !candidate.activeInHierarchy || candidate.name != path[path.Length - 1]) continue;
+                if (!candidate.activeInHierarchy || candidate.name != path[path.Length - 1]) continue;
                 Transform step = candidate.transform;
                 int i = path.Length - 2;
                 while (i >= 0 && step.parent != null && step.parent.name == path[i])

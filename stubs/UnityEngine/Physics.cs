@@ -56,7 +56,7 @@ namespace UnityEngine
             List<Collider> hits = new List<Collider>();
             foreach (GameObject gameObject in GameObject.all)
             {
-                if (gameObject.destroyed || !gameObject.activeInHierarchy) continue;
+                if (!gameObject.activeInHierarchy) continue;
                 foreach (Component component in gameObject.components)
                 {
                     if (component is Collider collider && (collider.ClosestPoint(position) - position).magnitude <= radius)

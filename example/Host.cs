@@ -162,7 +162,8 @@ public class Host
     public static GameObject Find(string name, bool activeOnly)
     {
         string[] parts = name.Split('#');
-        if (parts.Length == 1 && GameObject.Find(name) != null) return GameObject.Find(name);
+        GameObject found = parts.Length == 1 ? GameObject.Find(name) : null;
+        if (found != null) return found;
         int k = parts.Length == 1 ? 0 : int.Parse(parts[1]) - 1;
         return GameObject.all.Where(gameObject => (gameObject.activeInHierarchy || !activeOnly) && gameObject.name == parts[0]).ElementAtOrDefault(k);
     }

@@ -199,8 +199,9 @@ public static class DalravikScene
         GameObject canvas = new GameObject("Canvas");
         Child("uiBackground", canvas);
         Buttons(Child("uiHome", canvas), "btnPlay");
-        GameObject.Find("btnPlay").AddComponent<_UIhover>();
-        GameObject.Find("btnPlay").AddComponent<_UIselect>();
+        GameObject play = GameObject.Find("btnPlay");
+        play.AddComponent<_UIhover>();
+        play.AddComponent<_UIselect>();
         GameObject names = Child("uiNames", canvas);
         Child("inputPlayer1", names).AddComponent<InputField>();
         Child("inputPlayer2", names).AddComponent<InputField>();
@@ -208,8 +209,9 @@ public static class DalravikScene
         GameObject nation = Buttons(Children<Text>(Child("uiNation", canvas), "nationTitle1"), "btnNationNext");
         foreach (string toggle in new[] { "nationBtnFR", "nationBtnENG", "nationBtnSPA" })
         {
-            Child(toggle, nation).AddComponent<Toggle>();
-            GameObject.Find(toggle).AddComponent<Image>();
+            GameObject toggleObject = Child(toggle, nation);
+            toggleObject.AddComponent<Toggle>();
+            toggleObject.AddComponent<Image>();
         }
         foreach (string country in new[] { "FR", "ENG", "SPA" })
         {

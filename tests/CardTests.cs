@@ -61,11 +61,11 @@ public class CardTests
         Assert.Equal(1, game.manager.currentNation);
     }
 
-    // Player 1 moves its galleon, the enemy galleon stands next to it, and player 1 plays its gunner.
-    static void Gunner(Game game)
+    // Player 1 moves its galleon, the enemy ship stands next to it, and player 1 plays its gunner.
+    static void Gunner(Game game, string enemy = "Galion(Clone)#2")
     {
         game.Run("mouse Galion(Clone)#1", "mouse tuileApollas(Clone)/case3");
-        Game.Ship("Galion(Clone)#2").defineMovement(game.Case(1, 0));
+        Game.Ship(enemy).defineMovement(game.Case(1, 0));
         game.Run("click btnCrew6(Clone)");
     }
 
@@ -80,6 +80,23 @@ public class CardTests
         Assert.True(Game.Ship("Galion(Clone)#2") == null);
         Assert.True(game.manager.currentOpponentGalion == null);
         Assert.Equal(2, game.manager.currentOpponentCapt);
+    }
+
+    [Fact]
+    public void TheGunnerSinksTheFrigateHitAndNotTheOther()
+    {
+        Game game = new Game(Game.setup);
+        game.Run(Game.firstTurn);
+        game.NextTurn();
+        game.manager.constructFrigate(game.Case(2, 0), game.Case(2, 0).transform.position);
+        game.manager.constructFrigate(game.Case(2, 0), game.Case(2, 0).transform.position);
+        game.NextTurn();
+        Gunner(game, "Frigate(Clone)#1");
+        game.Run("mouse Frigate(Clone)#1");
+        Assert.Null(game.manager.currentOpponentArmada[1]);
+        Assert.True(game.manager.currentOpponentArmada[2] == Game.Find("Frigate(Clone)#2"));
+        game.NextTurn();
+        Assert.Equal(1, game.manager.currentFr);
     }
 
     [Fact]

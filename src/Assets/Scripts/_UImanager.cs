@@ -696,6 +696,9 @@ public class _UImanager : MonoBehaviour
             if (tempCapt == 6) {
                 GameObject.Find("captainENGnum3").GetComponentInChildren<Text>().text = manager.n1Capt.ToString();
             }
+            if (tempCapt >= 7) {
+                GameObject.Find("captainSPAnum" + (tempCapt - 6)).GetComponentInChildren<Text>().text = manager.n1Capt.ToString();
+            }
             if (manager.n1Capt >= 3){
                 showBtnNext(4);
             }
@@ -719,6 +722,9 @@ public class _UImanager : MonoBehaviour
             }
             if (tempCapt == 6) {
                 GameObject.Find("captainENGnum3").GetComponentInChildren<Text>().text = manager.n2Capt.ToString();
+            }
+            if (tempCapt >= 7) {
+                GameObject.Find("captainSPAnum" + (tempCapt - 6)).GetComponentInChildren<Text>().text = manager.n2Capt.ToString();
             }
             if(manager.n2Capt >= 3) {
                 showBtnNext(4);

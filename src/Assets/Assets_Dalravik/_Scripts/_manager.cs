@@ -564,7 +564,7 @@ public class _manager : MonoBehaviour
         }
         else//frigate
         {
-            currentOpponentArmada[currentOpponentArmada.Count - 1] = null;
+            currentOpponentArmada[currentOpponentArmada.IndexOf(tempShip.transform.parent.gameObject)] = null;
             currentOpponentFr--;
         }
         Destroy(tempShip);
@@ -1046,6 +1046,7 @@ public class _manager : MonoBehaviour
             if (crewSelected.transform.name == "btnCrew5(Clone)")
             {
                 currentGalion.GetComponentInChildren<_galionEvent>().addCompetence();
+                currentC5--;
                 Debug.Log("Aptitude");
                 uiManager.clipOk.Play();
 
@@ -1056,6 +1057,7 @@ public class _manager : MonoBehaviour
                 uiManager.ingameSelectHelp(36);
                 canShowHelpPopup = false;
                 findBoatAttacks();
+                currentC6--;
                 //crew->attaque ok->dégats à la reponsabilité du GalionEvent
             }
             else
@@ -2374,8 +2376,8 @@ public class _manager : MonoBehaviour
         camera.GetComponentInChildren<_cameraOrbit>().respawnCam = true;
         currentCused = 0;
         currentC1used = 0;
-        currentC1used = 0;
-        currentC1used = 0;
+        currentC2used = 0;
+        currentC3used = 0;
         currentCanBlock = false;
         if (currentNation == 1)
         {
@@ -2511,7 +2513,7 @@ public class _manager : MonoBehaviour
         currentC3used = n1C3used;
         currentCanBlock = n1CanBlock;
         currentP = n1P;
-        currentV = n1P;
+        currentV = n1V;
         currentCapt = n1Capt;
         currentOpponentCapt = n2Capt;
         currentPla = n1Pla;

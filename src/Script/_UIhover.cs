@@ -14,7 +14,7 @@ public class _UIhover : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 
 	public void OnPointerEnter(PointerEventData eventData)
 	{
-		if (((Selectable)transform.gameObject.GetComponent<Button> ()).interactable == true)
+		if (transform.gameObject.GetComponent<Button> ().interactable == true)
 		{
 			GetComponentInChildren<Text> ().color = new Color32 (29, 29, 27, 255);
 		}

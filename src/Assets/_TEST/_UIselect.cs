@@ -16,11 +16,11 @@ public class _UIselect : MonoBehaviour
 
     public void OnSelect(UnityEngine.EventSystems.BaseEventData eventData)
     {
-        this.GetComponentInChildren<Text>().color = (Color)new Color32(29, 29, 27, 255);
+        this.GetComponentInChildren<Text>().color = new Color32(29, 29, 27, 255);
     }
 
     public void OnDeselect(UnityEngine.EventSystems.BaseEventData eventData)
     {
-        this.GetComponentInChildren<Text>().color = (Color)new Color32(29, 29, 27, 180);
+        this.GetComponentInChildren<Text>().color = new Color32(29, 29, 27, 180);
     }
 }

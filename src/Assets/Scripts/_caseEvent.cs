@@ -172,9 +172,7 @@ public class _caseEvent : MonoBehaviour {
 	public Color32 returnColor(){
 		this.GetComponent<MeshRenderer>().material.shader = sh1;
 		this.transform.localPosition = new Vector3(this.transform.localPosition.x, 0.2f, this.transform.localPosition.z);
-		Color32 colorCase = new Color32();
-		colorCase = new Color32(0,0,0,0);
-		return colorCase;
+		return new Color32(0,0,0,0);
 	}
 
 	public Color32 returnColorSelected(){

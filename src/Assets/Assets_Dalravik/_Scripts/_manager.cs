@@ -1827,67 +1827,59 @@ public class _manager : MonoBehaviour
             if (n1C < 8)
             {
                 GameObject tempCrew1 = null;
-                GameObject crewNum = null;
                 n1C++;
-                int newCrew = tempCrewType;
-                if (newCrew == 1)
+                if (tempCrewType == 1)
                 {
                     n1C1++;
                     tempCrew1 = Instantiate(uiCrew1, Vector3.zero, Quaternion.identity);
                     if (currentAction != 3)
                     { 
-                        crewNum = GameObject.Find("crewNum1");
-                        crewNum.GetComponentInChildren<Text>().text = n1C1.ToString();
+                        GameObject.Find("crewNum1").GetComponentInChildren<Text>().text = n1C1.ToString();
                     }
                 }
-                if (newCrew == 2)
+                if (tempCrewType == 2)
                 {
                     n1C2++;
                     tempCrew1 = Instantiate(uiCrew2, Vector3.zero, Quaternion.identity);
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum2");
-                        crewNum.GetComponentInChildren<Text>().text = n1C2.ToString();
+                        GameObject.Find("crewNum2").GetComponentInChildren<Text>().text = n1C2.ToString();
                     }
                 }
-                if (newCrew == 3)
+                if (tempCrewType == 3)
                 {
                     n1C3++;
                     tempCrew1 = Instantiate(uiCrew3, Vector3.zero, Quaternion.identity);
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum3");
-                        crewNum.GetComponentInChildren<Text>().text = n1C3.ToString();
+                        GameObject.Find("crewNum3").GetComponentInChildren<Text>().text = n1C3.ToString();
                     }
                 }
-                if (newCrew == 4)
+                if (tempCrewType == 4)
                 {
                     n1C4++;
                     tempCrew1 = Instantiate(uiCrew4, Vector3.zero, Quaternion.identity);
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum4");
-                        crewNum.GetComponentInChildren<Text>().text = n1C4.ToString();
+                        GameObject.Find("crewNum4").GetComponentInChildren<Text>().text = n1C4.ToString();
                     }
                 }
-                if (newCrew == 5)
+                if (tempCrewType == 5)
                 {
                     n1C5++;
                     tempCrew1 = Instantiate(uiCrew5, Vector3.zero, Quaternion.identity);
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum5");
-                        crewNum.GetComponentInChildren<Text>().text = n1C5.ToString();
+                        GameObject.Find("crewNum5").GetComponentInChildren<Text>().text = n1C5.ToString();
                     }
                 }
-                if (newCrew == 6)
+                if (tempCrewType == 6)
                 {
                     n1C6++;
                     tempCrew1 = Instantiate(uiCrew6, Vector3.zero, Quaternion.identity);
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum6");
-                        crewNum.GetComponentInChildren<Text>().text = n1C6.ToString();
+                        GameObject.Find("crewNum6").GetComponentInChildren<Text>().text = n1C6.ToString();
                     }
                 }
                 n1Crews.Add(tempCrew1);
@@ -1901,7 +1893,7 @@ public class _manager : MonoBehaviour
                 entry.eventID = EventTriggerType.PointerEnter;
                 entry.callback.AddListener(delegate (BaseEventData data)
                 {
-                    uiManager.ingameSelectCrew(newCrew, tempCrew1);
+                    uiManager.ingameSelectCrew(tempCrewType, tempCrew1);
                 }
                 );
                 trigger.triggers.Add(entry);
@@ -1923,10 +1915,8 @@ public class _manager : MonoBehaviour
             if (n2C < 8)
             {
                 GameObject tempCrew2 = null;
-                GameObject crewNum = null;
                 n2C++;
-                int newCrew = tempCrewType;
-                if (newCrew == 1)
+                if (tempCrewType == 1)
                 {
                     n2C1++;
                     tempCrew2 = Instantiate(uiCrew1, Vector3.zero, Quaternion.identity);
@@ -1938,11 +1928,10 @@ public class _manager : MonoBehaviour
                     );
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum1");
-                        crewNum.GetComponentInChildren<Text>().text = n2C1.ToString();
+                        GameObject.Find("crewNum1").GetComponentInChildren<Text>().text = n2C1.ToString();
                     }
                 }
-                if (newCrew == 2)
+                if (tempCrewType == 2)
                 {
                     n2C2++;
                     tempCrew2 = Instantiate(uiCrew2, Vector3.zero, Quaternion.identity);
@@ -1954,11 +1943,10 @@ public class _manager : MonoBehaviour
                     );
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum2");
-                        crewNum.GetComponentInChildren<Text>().text = n2C2.ToString();
+                        GameObject.Find("crewNum2").GetComponentInChildren<Text>().text = n2C2.ToString();
                     }
                 }
-                if (newCrew == 3)
+                if (tempCrewType == 3)
                 {
                     n2C3++;
                     tempCrew2 = Instantiate(uiCrew3, Vector3.zero, Quaternion.identity);
@@ -1970,11 +1958,10 @@ public class _manager : MonoBehaviour
                     );
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum3");
-                        crewNum.GetComponentInChildren<Text>().text = n2C3.ToString();
+                        GameObject.Find("crewNum3").GetComponentInChildren<Text>().text = n2C3.ToString();
                     }
                 }
-                if (newCrew == 4)
+                if (tempCrewType == 4)
                 {
                     n2C4++;
                     tempCrew2 = Instantiate(uiCrew4, Vector3.zero, Quaternion.identity);
@@ -1986,11 +1973,10 @@ public class _manager : MonoBehaviour
                     );
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum4");
-                        crewNum.GetComponentInChildren<Text>().text = n2C4.ToString();
+                        GameObject.Find("crewNum4").GetComponentInChildren<Text>().text = n2C4.ToString();
                     }
                 }
-                if (newCrew == 5)
+                if (tempCrewType == 5)
                 {
                     n2C5++;
                     tempCrew2 = Instantiate(uiCrew5, Vector3.zero, Quaternion.identity);
@@ -2002,11 +1988,10 @@ public class _manager : MonoBehaviour
                     );
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum5");
-                        crewNum.GetComponentInChildren<Text>().text = n2C5.ToString();
+                        GameObject.Find("crewNum5").GetComponentInChildren<Text>().text = n2C5.ToString();
                     }
                 }
-                if (newCrew == 6)
+                if (tempCrewType == 6)
                 {
                     n2C6++;
                     tempCrew2 = Instantiate(uiCrew6, Vector3.zero, Quaternion.identity);
@@ -2018,8 +2003,7 @@ public class _manager : MonoBehaviour
                     );
                     if (currentAction != 3)
                     {
-                        crewNum = GameObject.Find("crewNum6");
-                        crewNum.GetComponentInChildren<Text>().text = n2C6.ToString();
+                        GameObject.Find("crewNum6").GetComponentInChildren<Text>().text = n2C6.ToString();
                     }
                 }
                 EventTrigger trigger = n2Crews[n2Crews.Count - 1].GetComponentInChildren<EventTrigger>();
@@ -2027,7 +2011,7 @@ public class _manager : MonoBehaviour
                 entry.eventID = EventTriggerType.PointerEnter;
                 entry.callback.AddListener(delegate (BaseEventData data)
                 {
-                    uiManager.ingameSelectCrew(newCrew, tempCrew2);
+                    uiManager.ingameSelectCrew(tempCrewType, tempCrew2);
                 }
                 );
                 trigger.triggers.Add(entry);
